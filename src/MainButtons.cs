@@ -13,10 +13,8 @@ public class MainButtons : MonoBehaviour {
 	
 	}
 
-	/// <summary>
-	/// The body is empty, so hooking a UI button here does nothing.
-	/// </summary>
 	public void Btn_Play(){
+		Application.LoadLevel (Application.loadedLevel+1);
 	}
 
 	

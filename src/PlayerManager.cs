@@ -41,4 +41,8 @@ public class PlayerManager : MonoBehaviour {
 	void Update () {
 	
 	}
+
+	void RestTimeScale () {
+		Time.timeScale = 1;
+	}
 }
