@@ -52,8 +52,11 @@ public static class Host {
 		else if (verb == "escape")
 			Engine.Press(KeyCode.Escape);
 		else if (verb == "wait" && float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) { }
-		else if (verb == "load" && int.TryParse(name, out scene) && scene >= 0 && scene <= 7)
+		else if (verb == "load" && int.TryParse(name, out scene) && scene >= 0 && scene <= 7) {
+			// One frame ends the old scene; the next starts the new one.
 			Application.LoadLevel(scene);
+			Engine.Step(0);
+		}
 		else if (verb == "send")
 			found.SendMessage(words[1].Substring(cut + 1));
 		else if (verb == "enter")

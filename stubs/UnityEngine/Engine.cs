@@ -11,7 +11,7 @@ namespace UnityEngine {
 
 		/// <summary>Host side: builds the objects of scene n; Application.LoadLevel calls it.</summary>
 		public static Action<int> scenes;
-		public const float frameTime = 0.02f;
+		public const double frameTime = 0.02;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Routine> routines = new List<Routine>();
 		internal static int frames, pending = -1;
@@ -36,8 +36,8 @@ namespace UnityEngine {
 
 		static void Frame() {
 			frames++;
-			Time.deltaTime = frameTime * Time.timeScale;
-			now += Time.deltaTime;
+			Time.deltaTime = (float)(frameTime * Time.timeScale);
+			now += frameTime * Time.timeScale;
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.awoken && b.gameObject.activeInHierarchy) {
 					b.awoken = true;
