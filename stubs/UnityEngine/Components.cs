@@ -16,7 +16,7 @@ namespace UnityEngine {
 
 		/// <summary>The screen is the camera's x-y plane: the ray goes straight ahead from the point.</summary>
 		public Ray ScreenPointToRay(Vector3 position) {
-			return new Ray(new Vector3(position.x, position.y, transform.position.z), new Vector3(0, 0, 1));
+			return new Ray { origin = new Vector3(position.x, position.y, transform.position.z) };
 		}
 	}
 

@@ -11,12 +11,7 @@ namespace UnityEngine {
 		public virtual string name { get; set; }
 
 		public static void Destroy(Object obj, float t = 0) {
-			Engine.Run(null, Engine.Later(t, () => {
-				if (obj is GameObject)
-					((GameObject)obj).Remove();
-				else
-					((Component)obj).gameObject.components.Remove((Component)obj);
-			}), false);
+			Engine.Run(null, Engine.Later(t, ((GameObject)obj).Remove), false);
 		}
 	}
 

@@ -57,13 +57,9 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>A ray straight ahead, along z, from origin.</summary>
 	public struct Ray {
-		public Vector3 origin, direction;
-
-		public Ray(Vector3 origin, Vector3 direction) {
-			this.origin = origin;
-			this.direction = direction;
-		}
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit {
