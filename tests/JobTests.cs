@@ -143,6 +143,7 @@ public class JobTests {
 	[Fact]
 	public void Pause_StopsTheCountdown() {
 		StartMission(3);
+		log.GetStringBuilder().Clear();
 		Play("click PauseButton");
 		string left = Get<TextMesh>("TimeText").text;
 		Assert.Contains("showBanner", Log);
