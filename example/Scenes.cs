@@ -108,7 +108,7 @@ public static class Scenes {
 			hurdle.Fire = fire;
 			hurdle.warning = warning;
 			hurdle.crashS = new AudioClip { name = "Crash" };
-			hurdle.WaterFall = new AudioClip { name = "WaterFall" };
+			hurdle.WaterFall = new AudioClip { name = "WaterFall", length = 1 };
 		}
 		Make("Pointer").AddComponent<TargetPod>().arrowTarget = Make("Target");
 		GameObject lamp = Make("Light");

@@ -12,6 +12,7 @@ public class HurdleDetection : MonoBehaviour {
 	public AudioClip WaterFall;
 	private float health = 100.0f;
 	private float maxHealth = 100.0f;
+	private float waterFallEnd;
 	// Use this for initialization
 	void Start () {
 	
@@ -48,6 +49,7 @@ public class HurdleDetection : MonoBehaviour {
 				{
 					warning.SetActive(true);
 					audio.PlayOneShot(WaterFall);
+					waterFallEnd = Time.time + WaterFall.length;
 				}
 
 	}
@@ -58,7 +60,11 @@ public class HurdleDetection : MonoBehaviour {
 			// This runs every physics step while inside the water, so the drain depends on the
 			// fixed timestep.
 			Hit (0.06f);
-			audio.PlayOneShot(WaterFall);
+			// The clip starts again only once the last one has ended.
+			if (Time.time >= waterFallEnd) {
+				audio.PlayOneShot(WaterFall);
+				waterFallEnd = Time.time + WaterFall.length;
+			}
 		}
 
 	}
@@ -77,12 +83,14 @@ public class HurdleDetection : MonoBehaviour {
 
 	public void Hit(float damage)
 	{
+		// Once health is at or below zero the wreck and its GameFinish have started: later hits
+		// change nothing.
+		if (health <= 0.0f)
+			return;
 		health -= damage;
 		// fillAmount is health over maxHealth, so one 5-point exit from 100 leaves 95/100 = 0.95
 		// on the bar.
 		healthBar.fillAmount = health/maxHealth;
-		// Nothing stops further hits once health is at or below zero, so each later hit can start
-		// another GameFinish.
 		if (health <= 0.0f) {
 						GetComponent<Rigidbody>().isKinematic = true;
 						GetComponent<AudioSource>().enabled = false;

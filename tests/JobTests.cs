@@ -224,10 +224,14 @@ public class JobTests {
 		Play("bump Wall");
 		Assert.True(Get<Rigidbody>("Vehicle0").isKinematic && Active("Fire"));
 		Assert.False(Get<AudioSource>("Vehicle0").enabled);
-		Play("wait 1.9");
+		Play("wait 1", "bump Wall", "wait 0.9");
 		Assert.False(Active("DialogFailed"));
 		Play("wait 0.2");
 		Assert.True(Active("DialogFailed"));
+		// A hit after the wreck starts no second GameFinish to open the dialog again.
+		Get("DialogFailed").SetActive(false);
+		Play("wait 1");
+		Assert.False(Active("DialogFailed"));
 	}
 
 	[Fact]
@@ -248,6 +252,8 @@ public class JobTests {
 		Assert.True(Active("Warning"));
 		Play("stay Daylight Water", "stay Daylight Water");
 		Assert.Equal(0.9988, Get<Image>("HealthBar").fillAmount, 5);
+		// The clip plays once, not again each step while it still sounds.
+		Assert.Single(Get<AudioSource>("Vehicle0").played);
 		Play("leave Daylight Water");
 		Assert.False(Active("Warning"));
 	}

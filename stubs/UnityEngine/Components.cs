@@ -61,6 +61,8 @@ namespace UnityEngine {
 	}
 
 	public class AudioClip : Object {
+		/// <summary>Seconds; the host sets it when it makes the clip.</summary>
+		public float length;
 	}
 
 	public class AudioSource : Behaviour {

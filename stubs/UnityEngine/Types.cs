@@ -82,6 +82,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float timeScale = 1;
 		public static float deltaTime;
+		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public class WaitForSeconds {
