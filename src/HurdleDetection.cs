@@ -99,9 +99,9 @@ public class HurdleDetection : MonoBehaviour {
 				}
 	}
 
-	IEnumerator GameFinish(float a)
+	IEnumerator GameFinish(float delay)
 	{
-		yield return new WaitForSeconds (a);
+		yield return new WaitForSeconds (delay);
 
 				GameObject.Find ("Main Camera").GetComponent<GameDialogs> ().Dia_Failed ();
 	}

@@ -1011,11 +1011,11 @@ public class JeepDetection : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Waits a seconds, 1.5 in every call, and then opens the success screen with the level total.
+	/// Waits delay seconds, 1.5 in every call, and then opens the success screen with the level total.
 	/// </summary>
-	IEnumerator GameFinish(float a){
+	IEnumerator GameFinish(float delay){
 	
-		yield return new WaitForSeconds(a);
+		yield return new WaitForSeconds(delay);
 		
 		// Unlike the RockWall step, the camera here is looked up by the name "Main Camera", not by
 		// tag. That object must carry GameDialogs.
