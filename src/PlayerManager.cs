@@ -9,7 +9,7 @@ public class PlayerManager : MonoBehaviour {
 	private int other;
 	void Start () {
 
-		Invoke("RestTimeScale",2f);
+		Invoke("ResetTimeScale",2f);
 
 		for (int i = 0; i < selectedPlayer.Length; i++) {
 
@@ -42,7 +42,7 @@ public class PlayerManager : MonoBehaviour {
 	
 	}
 
-	void RestTimeScale () {
+	void ResetTimeScale () {
 		Time.timeScale = 1;
 	}
 }
