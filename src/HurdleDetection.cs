@@ -20,7 +20,6 @@ public class HurdleDetection : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		Image health_bar = GetComponent<Image>();
 
 	
 	}

@@ -17,9 +17,8 @@ public class PlayerManager : MonoBehaviour {
 			// entry at that index. Other ControlSelector entries are left as they are.
 			if(i== (PlayerPrefs.GetInt("SelectedHorse"))){
 
-				GameObject sel = selectedPlayer[i];
-				sel.SetActive(true);
-				ControlSelector[i].gameObject.SetActive(true);
+				selectedPlayer[i].SetActive(true);
+				ControlSelector[i].SetActive(true);
 				
 			}else{
 				selectedPlayer[i].SetActive(false);

@@ -11,15 +11,13 @@ public class Utils
 	public static float getX(float valX){
 		
 		float percX=(valX/800)*100;
-		float calX= (percX/100)*Screen.width;
-		return calX;
+		return (percX/100)*Screen.width;
 	}
 	
 	public static float getY(float valY){
 		
 		float percY=(valY/480)*100;
-		float calY= (percY/100)*Screen.height;
-		return calY;
+		return (percY/100)*Screen.height;
 		
 	}
 
@@ -30,8 +28,7 @@ public class Utils
     {
 
         float percX = (valX / 800) * 100;
-        float calX = (percX / 100) * Screen.width;
-        return calX;
+        return (percX / 100) * Screen.width;
     }
 
     public static float percY(float valY)
@@ -39,8 +36,7 @@ public class Utils
 
 
         float percY = (valY / 480) * 100;
-        float calY = (percY / 100) * Screen.height;
-        return calY;
+        return (percY / 100) * Screen.height;
 
 
     }

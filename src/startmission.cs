@@ -101,7 +101,7 @@ public class startmission : MonoBehaviour {
 		counter[0].SetActive(false);
 		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled=true;
 		canvus.SetActive(true);
-		gamecontrols.gameObject.SetActive(true);
+		gamecontrols.SetActive(true);
 		again=false;
 			
 	}
