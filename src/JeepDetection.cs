@@ -452,8 +452,6 @@ public class JeepDetection : MonoBehaviour {
 				colInfo.gameObject.SetActive(false);
 			}
 			
-			// This is the last checkpoint on this level. Nine checkpoints, 0 to 8, give 9 × 50 =
-			// 450, and arrows needs 9 entries.
 			if (colInfo.gameObject.name=="6") {
 				
 				Debug.Log("trigger");
@@ -494,6 +492,8 @@ public class JeepDetection : MonoBehaviour {
 				colInfo.gameObject.SetActive(false);
 			}
 			
+			// This is the last checkpoint on this level. Nine checkpoints, 0 to 8, give 9 × 50 =
+			// 450, and arrows needs 9 entries.
 			if (colInfo.gameObject.name=="8") {
 				
 				Debug.Log("trigger");
