@@ -83,19 +83,19 @@ public static class Host {
 	}
 
 	static string Describe(Component c) {
-		string on = c is Behaviour && !((Behaviour)c).enabled ? " off" : "";
-		if (c is TextMesh)
-			return "; text \"" + ((TextMesh)c).text + "\"";
-		if (c is Image)
-			return "; fill " + ((Image)c).fillAmount.ToString("0.####", CultureInfo.InvariantCulture);
-		if (c is SpriteRenderer)
-			return "; sprite " + (((SpriteRenderer)c).sprite == null ? "none" : ((SpriteRenderer)c).sprite.name) + " " + ((SpriteRenderer)c).color + on;
-		if (c is Animation)
-			return "; animation " + (((Animation)c).playing ?? "none") + on;
-		if (c is AudioSource)
-			return "; sound" + on + ", played " + string.Join(" ", ((AudioSource)c).played.Select(p => p.name));
-		if (c is Rigidbody)
-			return ((Rigidbody)c).isKinematic ? "; halted" : "";
+		string on = c is Behaviour behaviour && !behaviour.enabled ? " off" : "";
+		if (c is TextMesh text)
+			return "; text \"" + text.text + "\"";
+		if (c is Image image)
+			return "; fill " + image.fillAmount.ToString("0.####", CultureInfo.InvariantCulture);
+		if (c is SpriteRenderer sprite)
+			return "; sprite " + (sprite.sprite == null ? "none" : sprite.sprite.name) + " " + sprite.color + on;
+		if (c is Animation animation)
+			return "; animation " + (animation.playing ?? "none") + on;
+		if (c is AudioSource audio)
+			return "; sound" + on + ", played " + string.Join(" ", audio.played.Select(p => p.name));
+		if (c is Rigidbody body)
+			return body.isKinematic ? "; halted" : "";
 		return c is Transform ? "" : "; " + c.GetType().Name + on;
 	}
 }

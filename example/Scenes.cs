@@ -77,7 +77,7 @@ public static class Scenes {
 		mission.canvus = timer.Canvus = Make("Canvas", active: false);
 		mission.gamecontrols = Make("GameControls", active: false);
 		mission.counter = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < mission.counter.Length; i++)
 			mission.counter[i] = Make("Count" + i, active: false);
 
 		GameObject popUp = Make("PopUp");
@@ -91,7 +91,7 @@ public static class Scenes {
 		PlayerManager players = Make("PlayerManager").AddComponent<PlayerManager>();
 		players.selectedPlayer = new GameObject[2];
 		players.ControlSelector = new GameObject[2];
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < players.selectedPlayer.Length; i++) {
 			GameObject vehicle = players.selectedPlayer[i] = Make("Vehicle" + i, tag: "Player");
 			players.ControlSelector[i] = Make("Controls" + i, active: false);
 			vehicle.AddComponent<Rigidbody>();
