@@ -6,14 +6,14 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game, each played through the example host's scenes and lines, then
-/// the rules that the jobs rest on.
+/// One test for each thing the game does, each played through the example host's scenes and
+/// lines, then the rules that they rest on.
 /// </summary>
-public class JobTests {
+public class GameTests {
 
 	readonly StringWriter log = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		Console.SetOut(log);
 		Time.timeScale = 1;
 		Host.Start();
